@@ -6,7 +6,7 @@ namespace Framework.Monitoring.V2.Contract
 	public class MonitoringServiceClient : IMonitoringService
 	{
 		/// <summary>
-		/// Each instance registers the endpoints and adds another reload handler.
+		/// Each instance registers the endpoints; the reload handler is added once.
 		/// </summary>
 		public MonitoringServiceClient()
 		{

@@ -13,6 +13,7 @@ namespace Framework.Monitoring.V2.Contract
 		public static void Register()
 		{
 			AddService();
+			Configuration.ServiceConfiguration.ConfigurationReloaded -= AddService;
 			Configuration.ServiceConfiguration.ConfigurationReloaded += AddService;
 		}
 
@@ -61,7 +62,7 @@ namespace Framework.Monitoring.V2.Contract
 			info.Endpoint = string.Format( "private/{0}.Monitoring.V2.Repository.ServiceHost/Service.svc", product );
 
 			info.Key = MonitorEndpointKey.MonitorRepositoryMsmq.ToString();
-			info.BindingType = ServiceLocator.BindingType.NetTcpBinding;
+			info.BindingType = ServiceLocator.BindingType.NetMsmqBinding;
 			return info;
 		}
 

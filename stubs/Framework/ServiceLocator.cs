@@ -1,6 +1,7 @@
 // Stand-in for the maker's Framework.ServiceLocator, which can't be had: it keeps endpoints by key
 // and runs a contract over a real WCF channel to the endpoint registered under a key. There is no
-// MSMQ here, so BasicSrmpBinding is served by plain SOAP over HTTP.
+// MSMQ here, so a queue's messages go to its machine over net.tcp (NetMsmqBinding) or plain SOAP over
+// HTTP (BasicSrmpBinding), on the scheme's default port.
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
@@ -12,6 +13,7 @@ namespace Framework.ServiceLocator
 	public enum BindingType
 	{
 		NetTcpBinding,
+		NetMsmqBinding,
 		BasicSrmpBinding,
 	}
 
@@ -20,10 +22,10 @@ namespace Framework.ServiceLocator
 		public static void RunContract<T>( Action<T> action, string key )
 		{
 			var info = Factories.FrameworkConfigClientFactory.GetService( key );
-			var tcp = info.BindingType == BindingType.NetTcpBinding;
+			var tcp = info.BindingType != BindingType.BasicSrmpBinding;
 			Binding binding = tcp ? (Binding)new NetTcpBinding( SecurityMode.None ) : new BasicHttpBinding();
-			// Port 0 means the scheme's default port.
-			var address = string.Format( "{0}://{1}:{2}/{3}", tcp ? "net.tcp" : "http", info.Machine, info.Port != 0 ? info.Port : tcp ? 808 : 80, info.Endpoint );
+			// A queue has no port.
+			var address = string.Format( "{0}://{1}:{2}/{3}", tcp ? "net.tcp" : "http", info.Machine, info.BindingType == BindingType.NetTcpBinding ? info.Port : tcp ? 808 : 80, info.Endpoint );
 			var factory = new ChannelFactory<T>( binding, address );
 			var channel = (ICommunicationObject)factory.CreateChannel();
 			try
