@@ -19,13 +19,13 @@ namespace Framework.Monitoring.V2.Contract
 
 		private static void AddService()
 		{
-			ServiceInformation info = GetServiceInformationMsmq();
-			ServiceInformation info2 = GetServiceInformationSrmp();
+			ServiceInformation msmqInfo = GetServiceInformationMsmq();
+			ServiceInformation srmpInfo = GetServiceInformationSrmp();
 
 			// Both endpoints are always registered; GetKey picks one per call, so a transport
 			// change needs no re-registration.
-			FrameworkConfigClientFactory.AddService( info, true );
-			FrameworkConfigClientFactory.AddService( info2, true );
+			FrameworkConfigClientFactory.AddService( msmqInfo, true );
+			FrameworkConfigClientFactory.AddService( srmpInfo, true );
 		}
 
 		/// <summary>
@@ -76,8 +76,6 @@ namespace Framework.Monitoring.V2.Contract
 			info.Contract = typeof(IMonitoringService).FullName;
 			var product = Configuration.RegisteredSettings.Product;
 			info.Port = 0;
-
-			var transport = Configuration.RegisteredSettings.QueueTransport;
 
 			info.Machine = Configuration.ConfiguredSettings.MachineMonitoringSrmp;
 
