@@ -1,5 +1,4 @@
-using Framework.Monitoring.V2.Contract;
-using ServiceModule = Framework.ServiceLocator.ContractLocator;
+using ContractLocator = Framework.ServiceLocator.ContractLocator;
 
 namespace Framework.Monitoring.V2.Contract
 {
@@ -32,7 +31,7 @@ namespace Framework.Monitoring.V2.Contract
 			var key = RegisterMonitorService.GetKey();
 			// The key string must match the Key set on the ServiceInformation registered for that
 			// transport.
-			ServiceModule.RunContract<IMonitoringService>( x => x.Monitor( originatingServiceType, timestamp, eventTypeId, dataMonitored, eventType ), key.ToString() );
+			ContractLocator.RunContract<IMonitoringService>( x => x.Monitor( originatingServiceType, timestamp, eventTypeId, dataMonitored, eventType ), key.ToString() );
 		}
 	}
 }
